@@ -13,6 +13,14 @@ namespace galnelix
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        // location: 记录在 CKP360Database.singletonKP360Database.Expect 里的序号
+        public EditKP360Data(int location)
+        {
+            InitializeComponent();
+            this.Tag = location.ToString();
+            ValuesToAllTextBoxs();
+        }
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -40,6 +48,12 @@ namespace galnelix
             this.radioButton1 = new System.Windows.Forms.RadioButton();
             this.checkBoxFormat = new System.Windows.Forms.CheckBox();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.textBoxZHUANYONG_Website = new System.Windows.Forms.TextBox();
+            this.textBoxZHUANYONG_Keyword = new System.Windows.Forms.TextBox();
+            this.textBoxZHUANYONG_Everyday = new System.Windows.Forms.TextBox();
+            this.textBoxZHUANYONG_RankInitial = new System.Windows.Forms.TextBox();
+            this.textBoxZHUANYONG_Location = new System.Windows.Forms.TextBox();
+            this.defaultButton_ok = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -49,6 +63,7 @@ namespace galnelix
             this.groupBox1.Controls.Add(this.radioButton1);
             this.groupBox1.Location = new System.Drawing.Point(12, 91);
             this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(316, 100);
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "排名状态";
             // 
@@ -87,14 +102,83 @@ namespace galnelix
             this.timer1.Interval = 1;
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
+            // textBoxZHUANYONG_Website
+            // 
+            this.textBoxZHUANYONG_Website.Location = new System.Drawing.Point(12, 12);
+            this.textBoxZHUANYONG_Website.Name = "0";
+            this.textBoxZHUANYONG_Website.Size = new System.Drawing.Size(316, 21);
+            // 
+            // textBoxZHUANYONG_Keyword
+            // 
+            this.textBoxZHUANYONG_Keyword.Location = new System.Drawing.Point(12, 38);
+            this.textBoxZHUANYONG_Keyword.Name = "1";
+            this.textBoxZHUANYONG_Keyword.Size = new System.Drawing.Size(316, 21);
+            // 
+            // textBoxZHUANYONG_Everyday
+            // 
+            this.textBoxZHUANYONG_Everyday.Location = new System.Drawing.Point(12, 64);
+            this.textBoxZHUANYONG_Everyday.Name = "2";
+            this.textBoxZHUANYONG_Everyday.Size = new System.Drawing.Size(100, 21);
+            this.textBoxZHUANYONG_Everyday.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this._check_textbox_input_digit_only);
+            // 
+            // textBoxZHUANYONG_RankInitial
+            // 
+            this.textBoxZHUANYONG_RankInitial.Location = new System.Drawing.Point(120, 64);
+            this.textBoxZHUANYONG_RankInitial.Name = "3";
+            this.textBoxZHUANYONG_RankInitial.Size = new System.Drawing.Size(100, 21);
+            this.textBoxZHUANYONG_RankInitial.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this._check_textbox_input_digit_only);
+            // 
+            // textBoxZHUANYONG_Location
+            // 
+            this.textBoxZHUANYONG_Location.Location = new System.Drawing.Point(228, 64);
+            this.textBoxZHUANYONG_Location.Name = "4";
+            this.textBoxZHUANYONG_Location.Size = new System.Drawing.Size(100, 21);
+            this.textBoxZHUANYONG_Location.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this._check_textbox_input_digit_only);
+            // 
+            // defaultButton_ok
+            // 
+            this.defaultButton_ok.Location = new System.Drawing.Point(253, 217);
+            this.defaultButton_ok.Name = "defaultButton_ok";
+            this.defaultButton_ok.Size = new System.Drawing.Size(75, 23);
+            this.defaultButton_ok.Text = "确定";
+            this.defaultButton_ok.UseVisualStyleBackColor = true;
+            this.defaultButton_ok.Click += new System.EventHandler(this.defaultButton_ok_Click);
+            // 
             // EditKP360Data
             // 
+            this.AcceptButton = this.defaultButton_ok;
+            this.ClientSize = new System.Drawing.Size(340, 252);
+            this.Controls.Add(this.textBoxZHUANYONG_Website);
+            this.Controls.Add(this.textBoxZHUANYONG_Keyword);
+            this.Controls.Add(this.textBoxZHUANYONG_Everyday);
+            this.Controls.Add(this.textBoxZHUANYONG_RankInitial);
+            this.Controls.Add(this.textBoxZHUANYONG_Location);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.checkBoxFormat);
+            this.Controls.Add(this.defaultButton_ok);
+            this.Name = "EditKP360Data";
+            this.Text = "EditKP360Data";
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion
+
+        // 每个字段都编辑同一条记录；Tag 里没有序号时为 null
+        CSingleKP360 ZHUANYONG_Website { get { return GetResult(); } }
+        CSingleKP360 ZHUANYONG_Keyword { get { return GetResult(); } }
+        CSingleKP360 ZHUANYONG_Everyday { get { return GetResult(); } }
+        CSingleKP360 ZHUANYONG_RankInitial { get { return GetResult(); } }
+        CSingleKP360 ZHUANYONG_Location { get { return GetResult(); } }
+
+        // 文本框的 Name 就是这些位置号
+        int ZHUANYONG_Website_Location() { return 0; }
+        int ZHUANYONG_Keyword_Location() { return 1; }
+        int ZHUANYONG_Everyday_Location() { return 2; }
+        int ZHUANYONG_RankInitial_Location() { return 3; }
+        int ZHUANYONG_Location_Location() { return 4; }
 
         // 成功的话就返回结果，不成功就返回 null
         public CSingleKP360 GetResult()
@@ -154,6 +238,29 @@ namespace galnelix
                     }
                 }
             }
+        }
+
+        // 勾选“格式化输入”时去掉所有空白字符
+        void Check_TextBox_into_Format(TextBox textBox)
+        {
+            if (this.checkBoxFormat.Checked)
+            {
+                // Split with no separator cuts at every white-space character.
+                textBox.Text = string.Concat(textBox.Text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
+            }
+        }
+
+        // 只去掉两端的空白，关键词中间可以有空格
+        void Check_TextBox_into_NoFormat(TextBox textBox)
+        {
+            textBox.Text = textBox.Text.Trim();
+        }
+
+        private void defaultButton_ok_Click(object sender, EventArgs e)
+        {
+            AllTextBoxsToValues();
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
 
         // 将 输入的 任何文字 全部 放入相应的变量
@@ -260,5 +367,16 @@ namespace galnelix
             e.Handled = true;
         }
 
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.RadioButton radioButton2;
+        private System.Windows.Forms.RadioButton radioButton1;
+        private System.Windows.Forms.CheckBox checkBoxFormat;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.TextBox textBoxZHUANYONG_Website;
+        private System.Windows.Forms.TextBox textBoxZHUANYONG_Keyword;
+        private System.Windows.Forms.TextBox textBoxZHUANYONG_Everyday;
+        private System.Windows.Forms.TextBox textBoxZHUANYONG_RankInitial;
+        private System.Windows.Forms.TextBox textBoxZHUANYONG_Location;
+        private System.Windows.Forms.Button defaultButton_ok;
     }
 }
