@@ -223,18 +223,18 @@ namespace galnelix
         {
             // The text box is looked up by a Name equal to the location number. The false argument
             // searches only direct children, so a box nested in a container is skipped.
-            Control[] pp = this.Controls.Find(location.ToString(), false);
-            if (pp.Length > 0)
+            Control[] found = this.Controls.Find(location.ToString(), false);
+            if (found.Length > 0)
             {
-                if (pp[0] is TextBox)
+                if (found[0] is TextBox)
                 {
                     if (b_format_or_not)
                     {
-                        Check_TextBox_into_Format(pp[0] as TextBox);
+                        Check_TextBox_into_Format(found[0] as TextBox);
                     }
                     else
                     {
-                        Check_TextBox_into_NoFormat(pp[0] as TextBox);
+                        Check_TextBox_into_NoFormat(found[0] as TextBox);
                     }
                 }
             }
