@@ -19,7 +19,7 @@ public class EditKP360DataTests
         return (TextBox)form.Controls.Find(location.ToString(), false)[0];
     }
 
-    static T Control<T>(Form form, string name) where T : Control
+    static T FindControl<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true)[0];
     }
@@ -55,7 +55,7 @@ public class EditKP360DataTests
             Box(form, 2).Text = "12]]";
             Box(form, 3).Text = "[5]";
             Box(form, 4).Text = "7]";
-            Control<RadioButton>(form, "radioButton1").Checked = true;
+            FindControl<RadioButton>(form, "radioButton1").Checked = true;
             form.Show();
             form.AcceptButton.PerformClick();
 
@@ -79,7 +79,7 @@ public class EditKP360DataTests
         }
         using (var form = new EditKP360Data(index))
         {
-            Control<CheckBox>(form, "checkBoxFormat").Checked = false;
+            FindControl<CheckBox>(form, "checkBoxFormat").Checked = false;
             ShowUntilFirstTick(form, () => Box(form, 1).Text == "关键 词");
             Assert.Equal(new[] { " www. a.com ", "关键 词", "1 2", "3", "4 5" },
                 new[] { Box(form, 0).Text, Box(form, 1).Text, Box(form, 2).Text, Box(form, 3).Text, Box(form, 4).Text });
@@ -116,7 +116,7 @@ public class EditKP360DataTests
             form.Tag = index;
             Assert.Null(form.GetResult());
             Box(form, 0).Text = "changed";
-            Control<RadioButton>(form, "radioButton2").Checked = true;
+            FindControl<RadioButton>(form, "radioButton2").Checked = true;
             form.Show();
             form.AcceptButton.PerformClick();
             Assert.Equal("w", CKP360Database.singletonKP360Database.Expect[index].Website);
