@@ -19,6 +19,11 @@ public class EditKP360DataTests
         return (TextBox)form.Controls.Find(location.ToString(), false)[0];
     }
 
+    static string[] Texts(Form form)
+    {
+        return new[] { Box(form, 0).Text, Box(form, 1).Text, Box(form, 2).Text, Box(form, 3).Text, Box(form, 4).Text };
+    }
+
     static T FindControl<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true)[0];
@@ -48,8 +53,7 @@ public class EditKP360DataTests
         int index = AddRecord("www.a.com", "旧", "1", "2", "3");
         using (var form = new EditKP360Data(index))
         {
-            Assert.Equal(new[] { "www.a.com", "旧", "1", "2", "3" },
-                new[] { Box(form, 0).Text, Box(form, 1).Text, Box(form, 2).Text, Box(form, 3).Text, Box(form, 4).Text });
+            Assert.Equal(new[] { "www.a.com", "旧", "1", "2", "3" }, Texts(form));
             Box(form, 0).Text = "  www.b.com ";
             Box(form, 1).Text = " 新 词 ";
             Box(form, 2).Text = "12]]";
@@ -74,15 +78,13 @@ public class EditKP360DataTests
         using (var form = new EditKP360Data(index))
         {
             ShowUntilFirstTick(form, () => Box(form, 4).Text == "45");
-            Assert.Equal(new[] { "www.a.com", "关键 词", "12", "3", "45" },
-                new[] { Box(form, 0).Text, Box(form, 1).Text, Box(form, 2).Text, Box(form, 3).Text, Box(form, 4).Text });
+            Assert.Equal(new[] { "www.a.com", "关键 词", "12", "3", "45" }, Texts(form));
         }
         using (var form = new EditKP360Data(index))
         {
             FindControl<CheckBox>(form, "checkBoxFormat").Checked = false;
             ShowUntilFirstTick(form, () => Box(form, 1).Text == "关键 词");
-            Assert.Equal(new[] { " www. a.com ", "关键 词", "1 2", "3", "4 5" },
-                new[] { Box(form, 0).Text, Box(form, 1).Text, Box(form, 2).Text, Box(form, 3).Text, Box(form, 4).Text });
+            Assert.Equal(new[] { " www. a.com ", "关键 词", "1 2", "3", "4 5" }, Texts(form));
         }
     }
 
